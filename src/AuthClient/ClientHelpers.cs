@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using garretor;
-using ns3;
+using App.Crypto;
 using ns8;
 using BitReader = ns8.Class11.BitReader;
 using WindowWriter = ns8.Class11.WindowWriter;
@@ -238,7 +238,7 @@ namespace AuthClient
 			form.ResumeLayout(false);
 			form.PerformLayout();
 		}
-		internal static bool IsLocalHostUrl(string url, ws_soft.SoftSoapClient service)
+		internal static bool IsLocalHostUrl(string url, garretor.ws_soft_l.SoftService service)
 		{
 			bool result;
 			if (url != null && !(url == string.Empty))
@@ -505,7 +505,7 @@ namespace AuthClient
 			form.ResumeLayout(false);
 			form.PerformLayout();
 		}
-		internal static ICryptoTransform CreateCryptoTransform(bool decrypt, byte[] key, ReflectedCipher cipher, byte[] iv)
+		internal static ICryptoTransform CreateCryptoTransform(bool decrypt, byte[] key, ReflectedCipherInstance cipher, byte[] iv)
 		{
 			cipher.InstanceType.GetProperty("Key").GetSetMethod().Invoke(cipher.Instance, new object[]
 			{
@@ -698,10 +698,6 @@ namespace AuthClient
 			}
 			return (int)((long)((ulong)reader.BitBuffer) & (long)((ulong)((1 << count) - 1)));
 		}
-		internal static void ClearViaReflection(ReflectedCipher cipher)
-		{
-			cipher.InstanceType.GetMethod("Clear").Invoke(cipher.Instance, new object[0]);
-		}
 		internal static void InitializeFindPwdForm2(FindPWDForm2 form)
 		{
 			form.components = new System.ComponentModel.Container();
@@ -777,7 +773,7 @@ namespace AuthClient
 			((System.Windows.Forms.Control)form).ResumeLayout(false);
 			((System.Windows.Forms.Control)form).PerformLayout();
 		}
-		internal static bool IsLocalHostUrl2(string url, ws_soft_l.SoftService service)
+		internal static bool IsLocalHostUrl2(string url, garretor.ws_soft_l.SoftService service)
 		{
 			bool result;
 			if (url != null && !(url == string.Empty))
@@ -1488,6 +1484,31 @@ namespace AuthClient
 				result = null;
 			}
 			return result;
+		}
+		internal static void DeserializeOem(OEM oem, byte[] xml)
+		{
+			if (xml == null)
+			{
+				return;
+			}
+			System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+			using (System.IO.MemoryStream stream = new System.IO.MemoryStream(xml))
+			{
+				document.Load(stream);
+			}
+			foreach (System.Xml.XmlElement element in document.DocumentElement.SelectNodes("string"))
+			{
+				oem.StringTable[element.GetAttribute("name")] = element.InnerText;
+			}
+			foreach (System.Xml.XmlElement element in document.DocumentElement.SelectNodes("image"))
+			{
+				oem.ImageTable[element.GetAttribute("name")] = ClientHelpers.LoadImageFromBytes(System.Convert.FromBase64String(element.InnerText));
+			}
+		}
+		// The hidden string table's decoder is not part of this source: it decodes nothing.
+		internal static byte[] DecryptResource(byte[] data)
+		{
+			throw new System.NotSupportedException();
 		}
 		internal static short EncodeNibbles(int value)
 		{

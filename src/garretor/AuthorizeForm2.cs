@@ -84,9 +84,9 @@ namespace garretor
             }
             else
             {
-                ws_soft.SoftSoapClient soft = new ws_soft.SoftSoapClient();
+                ws_soft_l.SoftService soft = new ws_soft_l.SoftService();
                 string parameter = ClientHelpers.JoinAndEncrypt(new string[] { Define.OemInfo.oemdata.SoftId.ToString(), "", str, str2, RegisterHelper.GetNetCardMacAddress() });
-                string s = soft.R(parameter);
+                string s = soft.QueryRecord(parameter);
                 string[] strArray2 = ClientHelpers.DecryptAndSplit(s);
                 if (strArray2.Length > 0)
                 {

@@ -51,6 +51,18 @@ namespace garretor
 
             return AES_Decrypt(Data, bKey, bVector);
         }
+
+        /// <summary>
+        /// AES密码解密（CBC，PKCS7；密钥补零或截取为32字节，向量为16字节）
+        /// </summary>
+        /// <param name="Data">被解密的密文</param>
+        /// <param name="Key">密钥</param>
+        /// <param name="Vector">向量</param>
+        /// <returns>明文</returns>
+        public static byte[] AES_Decrypt(Byte[] Data, Byte[] Key, Byte[] Vector)
+        {
+            return AES_Transform(Data, Key, Vector, true);
+        }
         #endregion
 
         #region AES加密
@@ -100,6 +112,35 @@ namespace garretor
             Byte[] bVector = Encoding.UTF8.GetBytes(Vector);
 
             return AES_Encrypt(Data, bKey, bVector);
+        }
+
+        /// <summary>
+        /// AES加密（CBC，PKCS7；密钥补零或截取为32字节，向量为16字节）
+        /// </summary>
+        /// <param name="Data">被加密的明文</param>
+        /// <param name="Key">密钥</param>
+        /// <param name="Vector">向量</param>
+        /// <returns>密文</returns>
+        public static byte[] AES_Encrypt(Byte[] Data, Byte[] Key, Byte[] Vector)
+        {
+            return AES_Transform(Data, Key, Vector, false);
+        }
+
+        private static byte[] AES_Transform(Byte[] Data, Byte[] Key, Byte[] Vector, bool decrypt)
+        {
+            Byte[] bKey = new Byte[32];
+            Array.Copy(Key, bKey, Math.Min(Key.Length, bKey.Length));
+            Byte[] bVector = new Byte[16];
+            Array.Copy(Vector, bVector, Math.Min(Vector.Length, bVector.Length));
+            using (Rijndael aes = Rijndael.Create())
+            {
+                aes.Mode = CipherMode.CBC;
+                aes.Padding = PaddingMode.PKCS7;
+                using (ICryptoTransform transform = decrypt ? aes.CreateDecryptor(bKey, bVector) : aes.CreateEncryptor(bKey, bVector))
+                {
+                    return transform.TransformFinalBlock(Data, 0, Data.Length);
+                }
+            }
         }
         #endregion
 
@@ -378,6 +419,40 @@ namespace garretor
         public static String DESDecrypt(String Text)
         {
             return DESDecrypt(Text, "DES_KEY_PLACEHOLDER");
+        }
+
+        /// <summary>
+        /// DES加密，密钥与向量取自密钥字符串的前8个字节
+        /// </summary>
+        /// <param name="Text">明文</param>
+        /// <param name="sKey">密钥</param>
+        /// <returns>十六进制密文</returns>
+        public static String DESEncrypt(String Text, String sKey)
+        {
+            return BinToHex(DES_Transform(Encoding.UTF8.GetBytes(Text), sKey, false), true);
+        }
+
+        /// <summary>
+        /// DES解密
+        /// </summary>
+        /// <param name="Text">十六进制密文</param>
+        /// <param name="sKey">密钥</param>
+        /// <returns>明文</returns>
+        public static String DESDecrypt(String Text, String sKey)
+        {
+            return Encoding.UTF8.GetString(DES_Transform(HexToBin(Text), sKey, true));
+        }
+
+        private static byte[] DES_Transform(Byte[] Data, String sKey, bool decrypt)
+        {
+            Byte[] bKey = new Byte[8];
+            Byte[] keyBytes = Encoding.UTF8.GetBytes(sKey);
+            Array.Copy(keyBytes, bKey, Math.Min(keyBytes.Length, bKey.Length));
+            using (App.Crypto.ReflectedCipherInstance cipher = new App.Crypto.ReflectedCipherInstance())
+            using (ICryptoTransform transform = ClientHelpers.CreateCryptoTransform(bKey, (Byte[])bKey.Clone(), decrypt, cipher))
+            {
+                return transform.TransformFinalBlock(Data, 0, Data.Length);
+            }
         }
 
         #endregion

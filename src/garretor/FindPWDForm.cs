@@ -8,52 +8,52 @@ namespace garretor
     public class FindPWDForm : System.Windows.Forms.Form
     {
         #region 变量
-        internal System.ComponentModel.IContainer Components;
-        internal Label UserNameLabel;
-        internal Label OldPasswordLabel;
-        internal Button ConfirmButton;
-        internal new Button CancelButton;
-        internal ErrorProvider ValidationErrors;
-        internal TextBox OldPasswordBox;
-        internal TextBox UserNameBox;
+        internal System.ComponentModel.IContainer components;
+        internal Label LabelUserName;
+        internal Label LabelEmail;
+        internal Button ButtonSubmit;
+        internal Button ButtonCancel;
+        internal ErrorProvider ErrorProvider;
+        internal TextBox TextBoxEmail;
+        internal TextBox TextBoxUserName;
         #endregion
         public FindPWDForm()
         {
             ClientHelpers.InitializeFindPwdForm(this);
         }
 
-        internal void OnChangePasswordClick(object sender, EventArgs e)
+        internal void OnSubmitClick(object sender, EventArgs e)
         {
-            string username = UserNameBox.Text;
-            string userpwd = OldPasswordBox.Text;
-            ValidationErrors.Clear();
+            string username = TextBoxUserName.Text;
+            string userpwd = TextBoxEmail.Text;
+            ErrorProvider.Clear();
             bool flag = false;
             if (string.IsNullOrEmpty(username))
             {
-                ValidationErrors.SetError(this.UserNameBox, "用户名不能为空！");
+                ErrorProvider.SetError(this.TextBoxUserName, "用户名不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(userpwd))
             {
-                ValidationErrors.SetError(this.OldPasswordBox, "旧密码不能为空！");
+                ErrorProvider.SetError(this.TextBoxEmail, "旧密码不能为空！");
                 flag = true;
             }
             if (flag)
             {
                 return;
             }
-            ws_soft.SoftSoapClient myWSsoft = new ws_soft.SoftSoapClient();
+            ws_soft_l.SoftService myWSsoft = new ws_soft_l.SoftService();
             string WSUSER = ClientHelpers.JoinAndEncrypt(new string[]
 			{
 				username,
 				userpwd,
 				""
 			});
-            string ms = myWSsoft.MP(WSUSER);
+            string ms = myWSsoft.QueryMemberPoints(WSUSER);
             if (ms == "成功")
             {
-                UserNameBox.Text = "";
-                OldPasswordBox.Text = "";
+                TextBoxUserName.Text = "";
+                TextBoxEmail.Text = "";
                 MessageBox.Show("恭喜，修改密码成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else
@@ -69,9 +69,9 @@ namespace garretor
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.Components != null)
+            if (disposing && this.components != null)
             {
-                this.Components.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -48,9 +48,9 @@ namespace garretor
             }
             if (!flag)
             {
-                ws_soft.SoftSoapClient soft = new ws_soft.SoftSoapClient();
+                ws_soft_l.SoftService soft = new ws_soft_l.SoftService();
                 string parameter = AuthClient.ClientHelpers.JoinAndEncrypt(new string[] { user_name, email, "" });
-                string str3 = soft.MP(parameter);
+                string str3 = soft.QueryMemberPoints(parameter);
                 if (str3 == "成功")
                 {
                     this.TextBoxUserName.Text = "";

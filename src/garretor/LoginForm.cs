@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Net;
 using System.Web;
 using System.Windows.Forms;
 
@@ -74,6 +75,65 @@ namespace garretor
             file.IniWriteValue("login", "username", userName);
             file.IniWriteValue("login", "userpwd", EncryptHelper.DESEncrypt(EncryptHelper.DESEncrypt(password)));
             file.IniWriteValue("login", "rememberme", rememberMe.ToString());
+        }
+
+        //登录
+        internal void OnLoginClick(object sender, EventArgs e)
+        {
+            string user_name = this.TextBoxUserName.Text;
+            string user_pwd = this.TextBoxPassword.Text;
+            this.ErrorProvider.Clear();
+            bool flag = false;
+            if (string.IsNullOrEmpty(user_name))
+            {
+                this.ErrorProvider.SetError(this.TextBoxUserName, "用户名不能为空！");
+                flag = true;
+            }
+            if (string.IsNullOrEmpty(user_pwd))
+            {
+                this.ErrorProvider.SetError(this.TextBoxPassword, "密码不能为空！");
+                flag = true;
+            }
+            if (flag)
+            {
+                return;
+            }
+            ws_soft_l.SoftService soft = new ws_soft_l.SoftService();
+            try
+            {
+                string parameter = AuthClient.ClientHelpers.JoinAndEncrypt(new string[] { Define.OemInfo.oemdata.SoftId.ToString(), user_name, user_pwd, RegisterHelper.GetNetCardMacAddress() });
+                string s = soft.QueryCode(parameter);
+                string[] strArray2 = AuthClient.ClientHelpers.DecryptAndSplit(s);
+                if (strArray2.Length == 1)
+                {
+                    MessageBox.Show(strArray2[0], "提示");
+                    return;
+                }
+
+                Define.authorize.user_name = user_name;
+                Define.authorize.user_pwd = user_pwd;
+                Define.authorize.user_id = 0L;
+                Define.authorize.result = strArray2[0];
+                Define.authorize.authorize_id = Convert.ToInt64(strArray2[1]);
+                Define.authorize.authorize_type = strArray2[2];
+                Define.authorize.overdue = Convert.ToDateTime(strArray2[3]);
+                Define.authorize.remain_day = Convert.ToInt32(strArray2[4]);
+                Define.authorize.score = Convert.ToDecimal(strArray2[5]);
+                Define.authorize.last_version = Convert.ToInt32(strArray2[6]);
+                Define.authorize.soft_autoupdate = Convert.ToBoolean(strArray2[7]);
+                bool remember = this.CheckBoxRemember.Checked;
+                this.SaveLoginSettings(user_name, remember ? user_pwd : "", remember);
+                base.Visible = false;
+                this.mainForm.Show();
+            }
+            catch (WebException exception)
+            {
+                MessageBox.Show("连接服务器失败！" + exception.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            catch
+            {
+                MessageBox.Show("登录失败!");
+            }
         }
 
         internal void OnRegisterLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -8,75 +8,75 @@ namespace garretor
     public class ModifyPWDForm : Form
     {
         #region 变量
-        internal IContainer Components;
-        internal TextBox OldPasswordBox;
-        internal TextBox UserNameBox;
-        internal Label UserNameLabel;
-        internal Label OldPasswordLabel;
-        internal TextBox NewPasswordBox;
-        internal Label NewPasswordLabel;
-        internal TextBox ConfirmPasswordBox;
-        internal Label ConfirmPasswordLabel;
-        internal Button ConfirmButton;
-        internal new Button CancelButton;
-        internal ErrorProvider ValidationErrors;
+        internal IContainer components;
+        internal TextBox TextBoxOldPassword;
+        internal TextBox TextBoxUserName;
+        internal Label LabelUserName;
+        internal Label LabelOldPassword;
+        internal TextBox TextBoxNewPassword;
+        internal Label LabelNewPassword;
+        internal TextBox TextBoxConfirmPassword;
+        internal Label LabelConfirmPassword;
+        internal Button ButtonModify;
+        internal Button ButtonCancel;
+        internal ErrorProvider ErrorProvider;
         #endregion
         public ModifyPWDForm()
         {
             ClientHelpers.InitializeModifyPwdForm(this);
         }
-        internal void OnConfirmClick(object sender, EventArgs e)
+        internal void OnModifyClick(object sender, EventArgs e)
         {
-            string username = UserNameBox.Text;
-            string userpwd = OldPasswordBox.Text;
-            string newpwd = NewPasswordBox.Text;
-            string repwd = ConfirmPasswordBox.Text;
-            ValidationErrors.Clear();
+            string username = TextBoxUserName.Text;
+            string userpwd = TextBoxOldPassword.Text;
+            string newpwd = TextBoxNewPassword.Text;
+            string repwd = TextBoxConfirmPassword.Text;
+            ErrorProvider.Clear();
             bool flag = false;
             if (string.IsNullOrEmpty(username))
             {
-                ValidationErrors.SetError(this.UserNameBox, "用户名不能为空！");
+                ErrorProvider.SetError(this.TextBoxUserName, "用户名不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(userpwd))
             {
-                ValidationErrors.SetError(this.OldPasswordBox, "旧密码不能为空！");
+                ErrorProvider.SetError(this.TextBoxOldPassword, "旧密码不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(newpwd))
             {
-                ValidationErrors.SetError(this.NewPasswordBox, "新密码不能为空！");
+                ErrorProvider.SetError(this.TextBoxNewPassword, "新密码不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(repwd))
             {
-                ValidationErrors.SetError(this.ConfirmPasswordBox, "确认密码不能为空！");
+                ErrorProvider.SetError(this.TextBoxConfirmPassword, "确认密码不能为空！");
                 flag = true;
             }
             if (newpwd != repwd)
             {
-                ValidationErrors.SetError(this.NewPasswordBox, "两次输入密码不一样！");
-                ValidationErrors.SetError(this.ConfirmPasswordBox, "两次输入密码不一样！");
+                ErrorProvider.SetError(this.TextBoxNewPassword, "两次输入密码不一样！");
+                ErrorProvider.SetError(this.TextBoxConfirmPassword, "两次输入密码不一样！");
                 flag = true;
             }
             if (flag)
             {
                 return;
             }
-            ws_soft.SoftSoapClient myWSsoft = new ws_soft.SoftSoapClient();
+            ws_soft_l.SoftService myWSsoft = new ws_soft_l.SoftService();
             string WSUSER = ClientHelpers.JoinAndEncrypt(new string[]
 			{
 				username,
 				userpwd,
 				newpwd
 			});
-            string ms = myWSsoft.MP(WSUSER);
+            string ms = myWSsoft.QueryMemberPoints(WSUSER);
             if (ms == "成功")
             {
-                UserNameBox.Text = "";
-                OldPasswordBox.Text = "";
-                NewPasswordBox.Text = "";
-                ConfirmPasswordBox.Text = "";
+                TextBoxUserName.Text = "";
+                TextBoxOldPassword.Text = "";
+                TextBoxNewPassword.Text = "";
+                TextBoxConfirmPassword.Text = "";
 
                 MessageBox.Show("恭喜，修改密码成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -92,9 +92,9 @@ namespace garretor
         }
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.Components != null)
+            if (disposing && this.components != null)
             {
-                this.Components.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -10,37 +10,37 @@ namespace garretor
     public class RegisterForm : Form
     {
         #region 变量
-        internal IContainer Components;
-        internal ErrorProvider ValidationErrors;
-        internal ToolTip HintTooltip;
-        internal Button RegisterButton;
-        internal new Button CancelButton;
-        internal TextBox ContactBox;
-        internal TextBox EmailBox;
-        internal TextBox ConfirmPasswordBox;
-        internal TextBox PasswordBox;
-        internal TextBox UserNameBox;
-        internal Label ContactLabel;
-        internal Label EmailLabel;
-        internal Label ConfirmPasswordLabel;
-        internal Label PasswordLabel;
-        internal Label UserNameLabel;
-        internal StatusStrip StatusBar;
-        internal Label FormLabelOne;
-        internal Label FormLabelTwo;
-        internal Label FormLabelThree;
-        internal Label FormLabelFour;
-        internal Label FormLabelFive;
-        internal Label FormLabelSix;
-        internal Label FormLabelSeven;
-        internal Label FormLabelEight;
-        internal ToolStripStatusLabel StatusMessage;
+        internal IContainer components;
+        internal ErrorProvider ErrorProvider;
+        internal ToolTip ToolTip;
+        internal Button ButtonRegister;
+        internal Button ButtonCancel;
+        internal TextBox TextBoxQQ;
+        internal TextBox TextBoxEmail;
+        internal TextBox TextBoxConfirmPassword;
+        internal TextBox TextBoxPassword;
+        internal TextBox TextBoxUserName;
+        internal Label LabelQQ;
+        internal Label LabelEmail;
+        internal Label LabelConfirmPassword;
+        internal Label LabelPassword;
+        internal Label LabelUserName;
+        internal StatusStrip StatusStrip;
+        internal Label LabelUserNameRequired;
+        internal Label LabelPasswordRequired;
+        internal Label LabelConfirmRequired;
+        internal Label LabelEmailRequired;
+        internal Label LabelEmailHint;
+        internal Label LabelConfirmHint;
+        internal Label LabelPasswordHint;
+        internal Label LabelUserNameHint;
+        internal ToolStripStatusLabel StatusLabel;
         #endregion
         protected override void Dispose(bool disposing)
         {
-            if (disposing && this.Components != null)//处理您的表单的清理代码。
+            if (disposing && this.components != null)//处理您的表单的清理代码。
             {
-                this.Components.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -58,48 +58,48 @@ namespace garretor
         #region 注册框事件
         internal void OnRegisterClick(object sender, EventArgs e)
         {
-            string username = CodeHelper.ToDBC(UserNameBox.Text);
-            string userpwd = PasswordBox.Text;
-            string repwd = ConfirmPasswordBox.Text;
-            string userEmail = CodeHelper.ToDBC(EmailBox.Text);
-            string userQQ = CodeHelper.ToDBC(ContactBox.Text);
-            ValidationErrors.Clear();
+            string username = CodeHelper.ToDBC(TextBoxUserName.Text);
+            string userpwd = TextBoxPassword.Text;
+            string repwd = TextBoxConfirmPassword.Text;
+            string userEmail = CodeHelper.ToDBC(TextBoxEmail.Text);
+            string userQQ = CodeHelper.ToDBC(TextBoxQQ.Text);
+            ErrorProvider.Clear();
             bool flag = false;
             if (string.IsNullOrEmpty(username))
             {
-                ValidationErrors.SetError(this.UserNameBox, "用户名不能为空！");
+                ErrorProvider.SetError(this.TextBoxUserName, "用户名不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(userpwd))
             {
-                ValidationErrors.SetError(this.PasswordBox, "密码不能为空！");
+                ErrorProvider.SetError(this.TextBoxPassword, "密码不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(repwd))
             {
-                ValidationErrors.SetError(this.ConfirmPasswordBox, "确认密码不能为空！");
+                ErrorProvider.SetError(this.TextBoxConfirmPassword, "确认密码不能为空！");
                 flag = true;
             }
             if (string.IsNullOrEmpty(userEmail))
             {
-                ValidationErrors.SetError(this.EmailBox, "邮箱不能为空！");
+                ErrorProvider.SetError(this.TextBoxEmail, "邮箱不能为空！");
                 flag = true;
             }
             if (userpwd != repwd)
             {
-                ValidationErrors.SetError(this.ConfirmPasswordBox, "两次输入密码不一致！");
+                ErrorProvider.SetError(this.TextBoxConfirmPassword, "两次输入密码不一致！");
                 flag = true;
             }
             if (! Regex.IsMatch(userEmail, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
             {
-                ValidationErrors.SetError(this.EmailBox, "邮箱格式不正确！");
+                ErrorProvider.SetError(this.TextBoxEmail, "邮箱格式不正确！");
                 flag = true;
             }
             if (flag)
             {
                 return;
             }
-            ws_soft.SoftSoapClient myWsSoft = new ws_soft.SoftSoapClient();
+            ws_soft_l.SoftService myWsSoft = new ws_soft_l.SoftService();
 
             string USER = string.Concat(new string[]
 			{username
@@ -113,28 +113,28 @@ namespace garretor
             USER = EncryptHelper.DESEncrypt(USER);//加密
             try
             {
-                string ms = myWsSoft.RU(USER);
+                string ms = myWsSoft.QueryUser(USER);
 
                 if ("成功" == ms)
                 {
                     string msgbox = string.Format("用户名：{0}\n密   码：{1}\n请牢记你的帐号信息！", username, userpwd);
 
                     MessageBox.Show(msgbox,"恭喜，注册成功！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    UserNameBox.Text = "";
-                    PasswordBox.Text = "";
-                    ConfirmPasswordBox.Text = "";
-                    EmailBox.Text = "";
-                    ContactBox.Text = "";
-                    StatusMessage.Text="恭喜注册成功！";
+                    TextBoxUserName.Text = "";
+                    TextBoxPassword.Text = "";
+                    TextBoxConfirmPassword.Text = "";
+                    TextBoxEmail.Text = "";
+                    TextBoxQQ.Text = "";
+                    StatusLabel.Text="恭喜注册成功！";
                 }
                 else
                 {
-                    StatusMessage.Text = ms;
+                    StatusLabel.Text = ms;
                 }
             }
             catch (Exception ex)
             {
-                StatusMessage.Text = "注册失败，未知错误！";
+                StatusLabel.Text = "注册失败，未知错误！";
                 Soft.LogWrite(ex.Message);
             }
         }

@@ -54,6 +54,31 @@ namespace garretor
         }
 
         /// <summary>
+        /// 取本机网卡MAC（第一个已连接的非环回网卡）
+        /// </summary>
+        public static string GetNetCardMacAddress1()
+        {
+            try
+            {
+                foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    byte[] bytes = adapter.GetPhysicalAddress().GetAddressBytes();
+                    if (adapter.OperationalStatus == OperationalStatus.Up
+                        && adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback && bytes.Length == 6)
+                    {
+                        return BitConverter.ToString(bytes).Replace('-', ':');
+                    }
+                }
+                return string.Empty;
+            }
+            catch (Exception e)
+            {
+                Soft.LogWrite(e.ToString());
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
         /// 取本机网卡MAC
         /// </summary>
         public static string GetNetCardMacAddress2()

@@ -52,7 +52,7 @@ namespace garretor
         {
             try
             {
-                ws_soft.SoftSoapClient soft = new ws_soft.SoftSoapClient();
+                ws_soft_l.SoftService soft = new ws_soft_l.SoftService();
                 string parameter = EncryptHelper.DESEncrypt(string.Format("{0}|{1}", authorize_id, RegisterHelper.GetNetCardMacAddress()));
                 string str2 = soft.OffLine(parameter);
                 return str2;

@@ -34,6 +34,8 @@ namespace garretor {
 }
 
 namespace garretor.ws_soft {
+    using garretor.ws_soft_l;
+
     [GeneratedCode("System.Web.Services", "4.0.30319.1")]
     public delegate void CCompletedEventHandler(object sender, CCompletedEventArgs e);
 

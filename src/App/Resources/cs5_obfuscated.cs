@@ -86,16 +86,16 @@ namespace App.Crypto {
     internal sealed class ReflectedCipherInstance : IDisposable {
         public ReflectedCipherInstance() {
             Assembly assembly = Assembly.Load("mscorlib");
-            providerType = assembly.GetType("System.Security.Cryptography.DESCryptoServiceProvider");
-            providerInstance = Activator.CreateInstance(providerType);
+            InstanceType = assembly.GetType("System.Security.Cryptography.DESCryptoServiceProvider");
+            Instance = Activator.CreateInstance(InstanceType);
         }
 
         void IDisposable.Dispose() {
             AuthClient.ClientHelpers.ClearViaReflection(this);
         }
 
-        internal readonly Type providerType;
-        internal readonly object providerInstance;
+        internal readonly Type InstanceType;
+        internal readonly object Instance;
     }
 }
 
