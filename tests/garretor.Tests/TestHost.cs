@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using SoftServiceStandIn;
 using Xunit;
 
@@ -18,6 +19,7 @@ namespace garretor.Tests
         protected HostedTest()
         {
             TestHost.Prepare();
+            TestHost.StartService();
         }
     }
 
@@ -35,6 +37,11 @@ namespace garretor.Tests
                 object setup = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
                 setup.GetType().GetField("application_base", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(setup, baseDirectory + Path.DirectorySeparatorChar);
             }
+            // Mono's settings provider reads the entry assembly's .config, and this AppDomain has no entry
+            // assembly: the service URL is taken from the tests' App.config here.
+            XmlDocument config = new XmlDocument();
+            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            Properties.Settings.Default["garretor_ws_soft_soft"] = config.SelectSingleNode("//setting[@name='garretor_ws_soft_soft']/value").InnerText;
         }
 
         // The service stand-in on the port that App.config names.
