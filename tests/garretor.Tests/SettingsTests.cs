@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -60,7 +58,7 @@ namespace garretor.Tests
             Assert.Equal("True", Soft.IniRead("LOGIN", "rememberme"));
             Assert.Equal("value=with equals", Soft.IniRead("other", "key"));
             Assert.Equal("", Soft.IniRead("other", "missing"));
-            Assert.Single(Regex.Matches(File.ReadAllText(Define.file_config), @"\[login\]").Cast<Match>());
+            Assert.Equal(new[] { "[login]", "username=second", "rememberme=True", "[other]", "key=value=with equals" }, File.ReadAllLines(Define.file_config));
         }
 
         [Fact]
