@@ -218,7 +218,7 @@ namespace garretor.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             service.CCompleted += (sender, e) => { result = e.Result; done.Set(); };
             service.CAsync(ClientHelpers.JoinAndEncrypt(new[] { "1001", "0", "", "" }));
-            while (!done.WaitOne(20))
+            for (int i = 0; i < 500 && !done.WaitOne(20); i++)
             {
                 Application.DoEvents();
             }
