@@ -541,7 +541,7 @@ namespace AuthClient
 				string text = ini.IniReadValue("login", "userpwd");
 				if (!string.IsNullOrEmpty(text))
 				{
-					text = EncryptHelper.DESDecrypt(EncryptHelper.DESDecrypt(text));
+					text = ClientHelpers.UnprotectPassword(text);
 				}
 				form.TextBoxPassword.Text = text;
 				form.CheckBoxRemember.Checked = Convert.ToBoolean(ini.IniReadValue("login", "rememberme"));
@@ -559,13 +559,30 @@ namespace AuthClient
 				string text = ini.IniReadValue("login", "userpwd");
 				if (!string.IsNullOrEmpty(text))
 				{
-					text = EncryptHelper.DESDecrypt(EncryptHelper.DESDecrypt(text));
+					text = ClientHelpers.UnprotectPassword(text);
 				}
 				form.TextBoxPassword.Text = text;
 				form.CheckBoxRemember.Checked = Convert.ToBoolean(ini.IniReadValue("login", "rememberme"));
 			}
 			catch
 			{
+			}
+		}
+		// The remembered password is protected for the current user (ProtectedData); a value saved in the
+		// older DES form is still read, and is saved protected at the next remembered sign-in.
+		internal static string ProtectPassword(string password)
+		{
+			return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+		}
+		internal static string UnprotectPassword(string text)
+		{
+			try
+			{
+				return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(text), null, DataProtectionScope.CurrentUser));
+			}
+			catch (CryptographicException)
+			{
+				return EncryptHelper.DESDecrypt(EncryptHelper.DESDecrypt(text));
 			}
 		}
 		internal static int GetFreeWindowSpace(WindowWriter writer)
@@ -585,6 +602,10 @@ namespace AuthClient
 			{
 				if (array2 != null)
 				{
+					if (array2.Length != array.Length)
+					{
+						return false;
+					}
 					for (int i = 0; i < array2.Length; i++)
 					{
 						if (array2[i] != array[i])
@@ -602,9 +623,11 @@ namespace AuthClient
 			byte[] result;
 			try
 			{
-				RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
-				rsa.ImportParameters(parameters);
-				result = rsa.Decrypt(data, useOaep);
+				using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+				{
+					rsa.ImportParameters(parameters);
+					result = rsa.Decrypt(data, useOaep);
+				}
 			}
 			catch (CryptographicException ex)
 			{
@@ -622,11 +645,9 @@ namespace AuthClient
 		internal static System.Drawing.Image LoadImageFromBytes(byte[] data)
 		{
 			System.Drawing.Image result = null;
-			using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(data))
-			{
-				memoryStream.Write(data, 0, data.Length);
-				result = System.Drawing.Image.FromStream(memoryStream, true);
-			}
+			System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(data);
+			memoryStream.Write(data, 0, data.Length);
+			result = System.Drawing.Image.FromStream(memoryStream, true);
 			return result;
 		}
 		internal static ICryptoTransform CreateCryptoTransform(byte[] key, byte[] iv, bool decrypt, ReflectedCipherInstance cipher)
@@ -1474,9 +1495,11 @@ namespace AuthClient
 			byte[] result;
 			try
 			{
-				RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
-				rsa.ImportParameters(parameters);
-				result = rsa.Encrypt(data, useOaep);
+				using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+				{
+					rsa.ImportParameters(parameters);
+					result = rsa.Encrypt(data, useOaep);
+				}
 			}
 			catch (CryptographicException ex)
 			{

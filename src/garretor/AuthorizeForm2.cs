@@ -121,8 +121,10 @@ namespace garretor
 
         internal void OnRegisterLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            RegisterForm2 form = new RegisterForm2();
-            form.ShowDialog();
+            using (RegisterForm2 form = new RegisterForm2())
+            {
+                form.ShowDialog();
+            }
         }
 
     }

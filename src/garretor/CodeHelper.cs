@@ -56,7 +56,7 @@ namespace garretor
                     c[i] = (char)12288;
                     continue;
                 }
-                if (c[i] < 127)
+                if (c[i] > 32 && c[i] < 127)
                 {
                     c[i] = (char)(c[i] + 65248);
                 }

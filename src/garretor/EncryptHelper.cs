@@ -281,12 +281,14 @@ namespace garretor
             try
             {
                 UnicodeEncoding ByteConverter = new UnicodeEncoding();
-                RSACryptoServiceProvider RSA = new RSACryptoServiceProvider();
-                RSA.FromXmlString(Key);
-                byte[] encryptionString1 = Convert.FromBase64String(base64code);
-                RSAParameters Mrsap = RSA.ExportParameters(true);
-                byte[] _txt = ClientHelpers.RsaDecrypt(false, Mrsap, encryptionString1);
-                return ByteConverter.GetString(_txt);
+                using (RSACryptoServiceProvider RSA = new RSACryptoServiceProvider())
+                {
+                    RSA.FromXmlString(Key);
+                    byte[] encryptionString1 = Convert.FromBase64String(base64code);
+                    RSAParameters Mrsap = RSA.ExportParameters(true);
+                    byte[] _txt = ClientHelpers.RsaDecrypt(false, Mrsap, encryptionString1);
+                    return ByteConverter.GetString(_txt);
+                }
             }
             catch (Exception e)
             {
@@ -307,9 +309,11 @@ namespace garretor
             {
                 UnicodeEncoding ByteConverter = new UnicodeEncoding();
                 byte[] _txt = ByteConverter.GetBytes(toEncryptString);
-                RSACryptoServiceProvider RSA = new RSACryptoServiceProvider();
-                RSA.FromXmlString(Key);
-                return Base64_Encoding(ClientHelpers.RsaEncrypt(RSA.ExportParameters(false), _txt, false));
+                using (RSACryptoServiceProvider RSA = new RSACryptoServiceProvider())
+                {
+                    RSA.FromXmlString(Key);
+                    return Base64_Encoding(ClientHelpers.RsaEncrypt(RSA.ExportParameters(false), _txt, false));
+                }
             }
             catch (Exception e)
             {

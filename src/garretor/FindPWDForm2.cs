@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Net;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using garretor.ws_soft;
@@ -50,7 +51,21 @@ namespace garretor
             {
                 ws_soft_l.SoftService soft = new ws_soft_l.SoftService();
                 string parameter = AuthClient.ClientHelpers.JoinAndEncrypt(new string[] { user_name, email, "" });
-                string str3 = soft.QueryMemberPoints(parameter);
+                string str3;
+                try
+                {
+                    str3 = soft.QueryMemberPoints(parameter);
+                }
+                catch (WebException exception)
+                {
+                    MessageBoxEx.Show("连接服务器失败！" + exception.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+                catch (Exception exception)
+                {
+                    MessageBoxEx.Show("修改密码失败！" + exception.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
                 if (str3 == "成功")
                 {
                     this.TextBoxUserName.Text = "";

@@ -73,7 +73,7 @@ namespace garretor
         {
             INIFile file = new INIFile(Define.file_config);
             file.IniWriteValue("login", "username", userName);
-            file.IniWriteValue("login", "userpwd", EncryptHelper.DESEncrypt(EncryptHelper.DESEncrypt(password)));
+            file.IniWriteValue("login", "userpwd", AuthClient.ClientHelpers.ProtectPassword(password));
             file.IniWriteValue("login", "rememberme", rememberMe.ToString());
         }
 
@@ -138,8 +138,10 @@ namespace garretor
 
         internal void OnRegisterLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            RegisterForm form = new RegisterForm();
-            form.ShowDialog();
+            using (RegisterForm form = new RegisterForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         internal void OnBackClick(object sender, EventArgs e)
@@ -150,14 +152,18 @@ namespace garretor
 
         internal void OnModifyPasswordLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ModifyPWDForm form = new ModifyPWDForm();
-            form.ShowDialog();
+            using (ModifyPWDForm form = new ModifyPWDForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         internal void OnFindPasswordLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            FindPWDForm form = new FindPWDForm();
-            form.ShowDialog();
+            using (FindPWDForm form = new FindPWDForm())
+            {
+                form.ShowDialog();
+            }
         }
     }
 }

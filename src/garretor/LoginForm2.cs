@@ -89,7 +89,7 @@ namespace garretor
         {
             INIFile file = new INIFile(Define.file_config);
             file.IniWriteValue("login", "username", userName);
-            file.IniWriteValue("login", "userpwd", EncryptHelper.DESEncrypt(EncryptHelper.DESEncrypt(password)));
+            file.IniWriteValue("login", "userpwd", AuthClient.ClientHelpers.ProtectPassword(password));
             file.IniWriteValue("login", "rememberme", rememberMe.ToString());
         }
 
@@ -155,8 +155,10 @@ namespace garretor
 
         internal void OnRegisterLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            RegisterForm2 form = new RegisterForm2();
-            form.ShowDialog();
+            using (RegisterForm2 form = new RegisterForm2())
+            {
+                form.ShowDialog();
+            }
         }
         //试用软件
         internal void OnTrialClick(object sender, EventArgs e)
@@ -194,14 +196,18 @@ namespace garretor
 
         internal void OnModifyPasswordLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ModifyPWDForm form = new ModifyPWDForm();
-            form.ShowDialog();
+            using (ModifyPWDForm form = new ModifyPWDForm())
+            {
+                form.ShowDialog();
+            }
         }
 
         internal void OnFindPasswordLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            FindPWDForm2 form = new FindPWDForm2();
-            form.ShowDialog();
+            using (FindPWDForm2 form = new FindPWDForm2())
+            {
+                form.ShowDialog();
+            }
         }
 
         internal void OnHomeLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

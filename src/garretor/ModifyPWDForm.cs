@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Net;
 using System.Windows.Forms;
 using AuthClient;
 
@@ -70,7 +71,21 @@ namespace garretor
 				userpwd,
 				newpwd
 			});
-            string ms = myWSsoft.QueryMemberPoints(WSUSER);
+            string ms;
+            try
+            {
+                ms = myWSsoft.QueryMemberPoints(WSUSER);
+            }
+            catch (WebException exception)
+            {
+                MessageBox.Show("连接服务器失败！" + exception.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show("修改密码失败！" + exception.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
             if (ms == "成功")
             {
                 TextBoxUserName.Text = "";

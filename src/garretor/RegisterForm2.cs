@@ -84,7 +84,7 @@ namespace garretor
                 ErrorProvider.SetError(this.TextBoxConfirmPassword, "两次输入密码不一致！");
                 flag = true;
             }
-            if (!Regex.IsMatch(userEmail, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"))
+            if (!Regex.IsMatch(userEmail, @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$"))
             {
                 ErrorProvider.SetError(this.TextBoxEmail, "邮箱格式不正确！");
                 flag = true;

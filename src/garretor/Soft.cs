@@ -28,13 +28,15 @@ namespace garretor
             {
                 try
                 {
-                    FileStream stream = new FileStream(Define.file_log, FileMode.Append, FileAccess.Write);
-                    StreamWriter writer = new StreamWriter(stream);
-                    string[] textArray1 = new string[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), " ", logtext };
-                    string str = string.Concat(textArray1);
-                    writer.WriteLine(str);
-                    writer.Close();
-                    stream.Close();
+                    using (FileStream stream = new FileStream(Define.file_log, FileMode.Append, FileAccess.Write))
+                    using (StreamWriter writer = new StreamWriter(stream))
+                    {
+                        string[] textArray1 = new string[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), " ", logtext };
+                        string str = string.Concat(textArray1);
+                        writer.WriteLine(str);
+                        writer.Close();
+                        stream.Close();
+                    }
                 }
                 catch
                 {

@@ -44,6 +44,14 @@ namespace garretor.Tests
                 Assert.Equal("secret1", again.TextBoxPassword.Text);
                 Assert.True(again.CheckBoxRemember.Checked);
             }
+            // The saved password can't be read back with the library's built-in key; a value saved in that older form is still read.
+            Assert.NotEqual(EncryptHelper.DESEncrypt(EncryptHelper.DESEncrypt("secret1")), Soft.IniRead("login", "userpwd"));
+            Soft.IniWrite("login", "userpwd", EncryptHelper.DESEncrypt(EncryptHelper.DESEncrypt("older1")));
+            using (LoginForm2 older = new LoginForm2(new Form()))
+            {
+                older.Show();
+                Assert.Equal("older1", older.TextBoxPassword.Text);
+            }
             mainForm.Dispose();
         }
 
@@ -149,6 +157,9 @@ namespace garretor.Tests
 
                 form.TextBoxEmail.Text = "find@example.com";
                 Assert.Equal(new[] { "恭喜，修改密码成功！" }, TestHost.CloseMessageBoxes(() => form.ButtonSubmit.PerformClick()));
+                form.TextBoxUserName.Text = name;
+                form.TextBoxEmail.Text = "find@example.com";
+                Assert.StartsWith("连接服务器失败！", Assert.Single(TestHost.CloseMessageBoxesWithServiceDown(() => form.ButtonSubmit.PerformClick())));
             }
         }
 
@@ -166,6 +177,9 @@ namespace garretor.Tests
 
                 form.TextBoxEmail.Text = "find@example.com";
                 Assert.Equal(new[] { "恭喜，修改密码成功！" }, TestHost.CloseMessageBoxes(() => form.ButtonCancel.PerformClick()));
+                form.TextBoxUserName.Text = name;
+                form.TextBoxEmail.Text = "find@example.com";
+                Assert.StartsWith("连接服务器失败！", Assert.Single(TestHost.CloseMessageBoxesWithServiceDown(() => form.ButtonCancel.PerformClick())));
             }
         }
 
@@ -181,6 +195,12 @@ namespace garretor.Tests
                 form.TextBoxNewPassword.Text = "new";
                 form.TextBoxConfirmPassword.Text = "new";
                 Assert.Equal(new[] { "恭喜，修改密码成功！" }, TestHost.CloseMessageBoxes(() => form.ButtonModify.PerformClick()));
+
+                form.TextBoxUserName.Text = name;
+                form.TextBoxOldPassword.Text = "new";
+                form.TextBoxNewPassword.Text = "newer";
+                form.TextBoxConfirmPassword.Text = "newer";
+                Assert.StartsWith("连接服务器失败！", Assert.Single(TestHost.CloseMessageBoxesWithServiceDown(() => form.ButtonModify.PerformClick())));
             }
             Assert.Equal("未授权", SignIn(name, "new")[0]);
             Assert.Equal(new[] { "用户名或密码错误" }, SignIn(name, "old"));

@@ -79,6 +79,21 @@ namespace garretor.Tests
             return texts;
         }
 
+        // The same, with the service URL pointed at a port where nothing listens.
+        internal static List<string> CloseMessageBoxesWithServiceDown(Action action)
+        {
+            object url = Properties.Settings.Default["garretor_ws_soft_soft"];
+            Properties.Settings.Default["garretor_ws_soft_soft"] = "http://localhost:18739/soft.asmx";
+            try
+            {
+                return CloseMessageBoxes(action);
+            }
+            finally
+            {
+                Properties.Settings.Default["garretor_ws_soft_soft"] = url;
+            }
+        }
+
         // A new account at the stand-in, made through the register call the dialogs use.
         internal static string Register(string password, string email)
         {
